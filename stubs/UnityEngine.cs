@@ -81,7 +81,7 @@ public class Transform : Component
     // Around Z only, as the scripts turn.
     public void Rotate(Vector3 eulers)
     {
-        float sin = MathF.Sin(eulers.z * MathF.PI / 360), cos = MathF.Cos(eulers.z * MathF.PI / 360);
+        float half = eulers.z * MathF.PI / 360, sin = MathF.Sin(half), cos = MathF.Cos(half);
         var q = rotation;
         rotation = new Quaternion(q.x * cos + q.y * sin, q.y * cos - q.x * sin, q.z * cos + q.w * sin, q.w * cos - q.z * sin);
     }
@@ -185,9 +185,9 @@ public static class Engine
 
     internal static void call(MonoBehaviour script, string methodName, object value)
     {
-        var method = script.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
         if (objects.Contains(script.gameObject)) // a replaced scene's scripts get no more calls
         {
+            var method = script.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             method?.Invoke(script, method.GetParameters().Length == 0 ? null : new[] { value });
         }
     }

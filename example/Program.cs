@@ -23,7 +23,7 @@ public static class Program
     private static void buildLevel()
     {
         ground = make(50, 0, false, "Ground");
-        checkpoint = make(0, 1, true);
+        checkpoint = make(10, 1, true);
         checkpoint.AddComponent<respawnController>();
         player = make(0, 1, false, "Player");
         body = player.AddComponent<Rigidbody2D>();

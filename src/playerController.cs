@@ -11,6 +11,7 @@ public class playerController : MonoBehaviour
     public float torqueForce;
     private bool isGrounded;
     private Transform respawnPoint;
+    private float startSpeed, startJumpForce;
 
 
     public float speed;
@@ -18,6 +19,9 @@ public class playerController : MonoBehaviour
     void Start()
     { 
         rb2D = GetComponent<Rigidbody2D>();
+        respawnPoint = new GameObject().transform;
+        respawnPoint.position = transform.position;
+        (startSpeed, startJumpForce) = (speed, jumpForce);
         
     }
     void Update()
@@ -57,11 +61,9 @@ public class playerController : MonoBehaviour
         {
 
             zeroVelocity();
-            // Throws if no checkpoint has been touched yet, since respawnPoint starts null.
             gameObject.transform.position = respawnPoint.position;
-            gameObject.transform.rotation = new Quaternion(0, 0, 0, 0);
-            // Freezes the player for half a second; setSpeed restores fixed values, overwriting
-            // inspector settings.
+            gameObject.transform.rotation = Quaternion.identity;
+            // Freezes the player for half a second.
             speed = 0;
             jumpForce = 0;
             Invoke("setSpeed", 0.5f);
@@ -110,8 +112,8 @@ public class playerController : MonoBehaviour
 
     private void setSpeed()
     {
-        speed = 11;
-        jumpForce = 23;
+        speed = startSpeed;
+        jumpForce = startJumpForce;
     }
 
    

@@ -21,7 +21,7 @@ public class portalController : MonoBehaviour
         if (collision.gameObject.CompareTag ("Player"))
         {
             collision.gameObject.transform.position = exitPortal.transform.position;
-            collision.gameObject.transform.rotation = new Quaternion(0, 0,0 ,0);
+            collision.gameObject.transform.rotation = Quaternion.identity;
         }
     }
 }

@@ -34,6 +34,8 @@ public struct Quaternion
     public float x, y, z, w;
 
     public Quaternion(float x, float y, float z, float w) => (this.x, this.y, this.z, this.w) = (x, y, z, w);
+
+    public static Quaternion identity => new Quaternion(0, 0, 0, 1);
 }
 
 public enum ForceMode2D
@@ -76,9 +78,9 @@ public class Component
 public class Transform : Component
 {
     public Vector3 position;
-    public Quaternion rotation = new Quaternion(0, 0, 0, 1);
+    public Quaternion rotation = Quaternion.identity;
 
-    // Around Z only, as the scripts turn.
+    // Around Z only.
     public void Rotate(Vector3 eulers)
     {
         float half = eulers.z * MathF.PI / 360, sin = MathF.Sin(half), cos = MathF.Cos(half);
@@ -185,7 +187,7 @@ public static class Engine
 
     internal static void call(MonoBehaviour script, string methodName, object value)
     {
-        if (objects.Contains(script.gameObject)) // a replaced scene's scripts get no more calls
+        if (objects.Contains(script.gameObject))
         {
             var method = script.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             method?.Invoke(script, method.GetParameters().Length == 0 ? null : new[] { value });

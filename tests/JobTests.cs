@@ -55,7 +55,7 @@ public class JobTests
         body.velocity = Vector2.up;
         Engine.contact(player, obstacle);
         run(0.48f);
-        Assert.Equal((new Vector3(0, 1, 0), 0.0, 0f, 0f, 0f), (player.transform.position, angle(player.transform), body.velocity.y, playerScript.speed, playerScript.jumpForce));
+        Assert.Equal((new Vector3(10, 1, 0), 0.0, 0f, 0f, 0f), (player.transform.position, angle(player.transform), body.velocity.y, playerScript.speed, playerScript.jumpForce));
         run(0.04f);
         Assert.Equal((11f, 23f), (playerScript.speed, playerScript.jumpForce));
     }
@@ -102,7 +102,8 @@ public class JobTests
         }
         Assert.Equal((0f, 1f, 1f), (body.velocity.y, player.transform.position.y, ramp.transform.position.y));
         player.tag = "Player";
-        Assert.ThrowsAny<System.Exception>(() => Engine.contact(player, obstacle));
+        Engine.contact(player, obstacle);
+        Assert.Equal(0, player.transform.position.x);
     }
 
     [Fact]
